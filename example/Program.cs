@@ -43,10 +43,11 @@ public static class Game
 	{
 		string[] parts = command.Split('.');
 		MonoBehaviour script = Find<MonoBehaviour>().FirstOrDefault(b => b.GetType().Name == parts[0]);
+		System.Reflection.MethodInfo method = parts.Length == 2 ? script?.GetType().GetMethod(parts[1]) : null;
 		if (command == "Escape")
 			Input.Hold(KeyCode.Escape);
-		else if (parts.Length == 2 && script?.GetType().GetMethod(parts[1]) != null)
-			script.GetType().GetMethod(parts[1]).Invoke(script, null);
+		else if (method != null)
+			method.Invoke(script, null);
 		else
 			Console.WriteLine("no such button: " + command);
 		Frames();

@@ -55,23 +55,16 @@ public class GameTests
 	[Fact]
 	public void MenuButtonsSwitchCanvases()
 	{
-		Game.Run("PlayScreen.play");
-		Assert.Equal(new[] { "TruckCanvas" }, CanvasesOn());
-		Game.Run("PlayScreen.Select");
-		Assert.Equal(new[] { "LevelCanvas" }, CanvasesOn());
-		Game.Run("PlayScreen.LevelbackBtn");
-		Assert.Equal(new[] { "TruckCanvas" }, CanvasesOn());
-		Game.Run("PlayScreen.TruckbackBtn");
-		Assert.Equal(new[] { "StartCanvas" }, CanvasesOn());
-		Game.Run("PlayScreen.Shop");
-		Assert.Equal(new[] { "ShopCanvas" }, CanvasesOn());
-		Game.Run("PlayScreen.ShopBack");
-		Assert.Equal(new[] { "StartCanvas" }, CanvasesOn());
-		Game.Run("PlayScreen.play");
-		Game.Run("Escape");
-		Assert.Equal(new[] { "QuitCanvas" }, CanvasesOn());
-		Game.Run("PlayScreen.NoBtn");
-		Assert.Equal(new[] { "StartCanvas" }, CanvasesOn());
+		string[,] steps = {
+			{ "PlayScreen.play", "TruckCanvas" }, { "PlayScreen.Select", "LevelCanvas" },
+			{ "PlayScreen.LevelbackBtn", "TruckCanvas" }, { "PlayScreen.TruckbackBtn", "StartCanvas" },
+			{ "PlayScreen.Shop", "ShopCanvas" }, { "PlayScreen.ShopBack", "StartCanvas" },
+			{ "PlayScreen.play", "TruckCanvas" }, { "Escape", "QuitCanvas" }, { "PlayScreen.NoBtn", "StartCanvas" } };
+		for (int i = 0; i < steps.GetLength(0); i++)
+		{
+			Game.Run(steps[i, 0]);
+			Assert.Equal(new[] { steps[i, 1] }, CanvasesOn());
+		}
 
 		bool quit = false;
 		Action quitting = () => quit = true;

@@ -46,7 +46,9 @@ namespace UnityEngine
 		/// </summary>
 		public T CallStatic<T>(string methodName, params object[] args)
 		{
-			return (T)(object)new AndroidJavaObject(className + " " + methodName + "(" + string.Join(", ", args) + ")");
+			AndroidJavaObject result = new AndroidJavaObject(className);
+			result.Call(methodName, args);
+			return (T)(object)result;
 		}
 	}
 }
