@@ -100,6 +100,8 @@ public class PauseSetting : MonoBehaviour
 		admob.Admob.Instance().loadInterstitial();
 	}
 	public void NextLevel(){
+		AudioListener.pause = false;
+		Time.timeScale = 1;
 		Application.LoadLevel("PlayScreen");
 		levelbool=true;
 	}

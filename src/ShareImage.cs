@@ -33,6 +33,7 @@ public class ShareImage : MonoBehaviour {
 		promos.SetActive(false);
 		//Convert to png
 		byte[] imageBytes = screenImage.EncodeToPNG ();
+		Destroy (screenImage);
 		// CreateDirectory does nothing if the folder exists, and the fixed file name overwrites
 		// the previous capture.
 		Directory.CreateDirectory (Application.persistentDataPath + "/ZENLALIO");
@@ -53,8 +54,15 @@ public class ShareImage : MonoBehaviour {
 			AndroidJavaClass intentClass = new AndroidJavaClass ("android.content.Intent");
 			AndroidJavaObject intentObject = new AndroidJavaObject ("android.content.Intent");
 			intentObject.Call<AndroidJavaObject> ("setAction", intentClass.GetStatic<string> ("ACTION_SEND"));
-			AndroidJavaClass uriClass = new AndroidJavaClass ("android.net.Uri");
-			AndroidJavaObject uriObject = uriClass.CallStatic<AndroidJavaObject> ("parse", "file://"+destination);
+			AndroidJavaClass unity = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
+			AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject> ("currentActivity");
+			// The file is private to the app, so it goes out as a content URI from the FileProvider
+			// declared in Plugins/Android, and the receiving app is granted read access
+			// (1 is Intent.FLAG_GRANT_READ_URI_PERMISSION).
+			AndroidJavaObject fileObject = new AndroidJavaObject ("java.io.File", destination);
+			AndroidJavaClass uriClass = new AndroidJavaClass ("androidx.core.content.FileProvider");
+			AndroidJavaObject uriObject = uriClass.CallStatic<AndroidJavaObject> ("getUriForFile", currentActivity, Application.identifier + ".fileprovider", fileObject);
+			intentObject.Call<AndroidJavaObject> ("addFlags", 1);
 			
 			intentObject.Call<AndroidJavaObject> ("putExtra", intentClass.GetStatic<string> ("EXTRA_STREAM"), uriObject);
 			// The subject, message and store link are attached with the image in one ACTION_SEND
@@ -63,8 +71,6 @@ public class ShareImage : MonoBehaviour {
 			intentObject.Call<AndroidJavaObject> ("putExtra", intentClass.GetStatic<string> ("EXTRA_SUBJECT"), ShareSubject);
 			intentObject.Call<AndroidJavaObject> ("setType", "image/png");
 			
-			AndroidJavaClass unity = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
-			AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject> ("currentActivity");
 			currentActivity.Call ("startActivity", intentObject);
 		}
 			yield return null;

@@ -235,10 +235,13 @@ public class GameTests
 	public void NextLevelOpensTheMenuOnTheLevelList()
 	{
 		Game.Run("PlayScreen.Game");
+		Game.Run("PauseSetting.pause");
 		Game.Run("PauseSetting.NextLevel");
 		Assert.Equal("PlayScreen", Scene());
 		Assert.Equal(new[] { "LevelCanvas" }, CanvasesOn());
 		Assert.False(PauseSetting.levelbool);
+		Assert.Equal(1, Time.timeScale);
+		Assert.False(AudioListener.pause);
 	}
 
 	[Fact]
@@ -255,7 +258,10 @@ public class GameTests
 		Assert.False(One<ShareImage>().promos.activeSelf);
 		string said = Said();
 		Assert.Contains("startActivity", said);
-		Assert.Contains("file://" + path, said);
+		Assert.Contains("addFlags(1)", said);
+		Assert.Contains("getUriForFile(com.unity3d.player.UnityPlayer.currentActivity, "
+			+ Application.identifier + ".fileprovider, java.io.File(" + path + "))", said);
+		Assert.DoesNotContain("file://", said);
 		Assert.Contains("setType(image/png)", said);
 	}
 }

@@ -9,7 +9,11 @@ namespace UnityEngine
 		protected string className;
 		List<string> calls = new List<string>();
 
-		public AndroidJavaObject(string className) { this.className = className; }
+		// An object made with arguments, such as a java.io.File, shows them after its class name.
+		public AndroidJavaObject(string className, params object[] args)
+		{
+			this.className = args.Length == 0 ? className : className + "(" + string.Join(", ", args) + ")";
+		}
 
 		public T Call<T>(string methodName, params object[] args)
 		{
@@ -42,7 +46,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// android.net.Uri's parse gives an object holding the address.
+		/// A static method, such as FileProvider's getUriForFile, gives an object holding its call.
 		/// </summary>
 		public T CallStatic<T>(string methodName, params object[] args)
 		{

@@ -10,6 +10,7 @@ namespace UnityEngine
 		public static string persistentDataPath = Path.Combine(Path.GetTempPath(), "persistentData");
 		public static event Action quitting;
 
+		public static string identifier { get { return "com.example.flight.pilot.simulator.games.free"; } }
 		public static bool isEditor { get { return false; } }
 		public static int loadedLevel { get { return PlayerLoop.loadedLevel; } }
 

@@ -41,6 +41,9 @@ namespace UnityEngine
 
 		public static void print(object message) { Debug.Log(message); }
 
+		// Stand-in textures hold no native memory, so there is nothing to release.
+		public static void Destroy(object obj) { }
+
 		public void StartCoroutine(System.Collections.IEnumerator routine) { PlayerLoop.Step(routine); }
 	}
 
